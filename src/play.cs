@@ -200,6 +200,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelCity", 1);
+        PlayerPrefs.SetInt("env", 1);
 
         Application.LoadLevel("Game");
 
@@ -215,6 +216,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelCity", 2);
+        PlayerPrefs.SetInt("env", 1);
 
 
 
@@ -233,6 +235,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelCity", 3);
+        PlayerPrefs.SetInt("env", 1);
         Application.LoadLevel("Game");
         loadingCanvas.enabled = true;
     }
@@ -245,6 +248,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelCity", 4);
+        PlayerPrefs.SetInt("env", 1);
 
         Application.LoadLevel("Game");
 
@@ -259,6 +263,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelCity", 5);
+        PlayerPrefs.SetInt("env", 1);
 
         Application.LoadLevel("Game");
 
@@ -273,6 +278,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelDesert", 1);
+        PlayerPrefs.SetInt("env", 2);
 
 
 
@@ -289,6 +295,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelDesert", 2);
+        PlayerPrefs.SetInt("env", 2);
 
 
 
@@ -309,6 +316,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelDesert", 3);
+        PlayerPrefs.SetInt("env", 2);
         Application.LoadLevel("Game");
 
         loadingCanvas.enabled = true;
@@ -322,6 +330,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelDesert", 4);
+        PlayerPrefs.SetInt("env", 2);
 
         Application.LoadLevel("Game");
 
@@ -336,6 +345,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelDesert", 5);
+        PlayerPrefs.SetInt("env", 2);
 
         Application.LoadLevel("Game");
 
@@ -350,6 +360,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelForest", 1);
+        PlayerPrefs.SetInt("env", 3);
         Application.LoadLevel("Game");
 
         loadingCanvas.enabled = true;
@@ -363,6 +374,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelForest", 2);
+        PlayerPrefs.SetInt("env", 3);
 
         Application.LoadLevel("Game");
 
@@ -377,6 +389,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelForest", 3);
+        PlayerPrefs.SetInt("env", 3);
         Application.LoadLevel("Game");
 
         loadingCanvas.enabled = true;
@@ -390,6 +403,7 @@ public class play : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("levelForest", 4);
+        PlayerPrefs.SetInt("env", 3);
         Application.LoadLevel("Game");
 
         loadingCanvas.enabled = true;
@@ -402,6 +416,7 @@ public class play : MonoBehaviour
             button.Play();
         }
         PlayerPrefs.SetInt("levelForest", 5);
+        PlayerPrefs.SetInt("env", 3);
 
         Application.LoadLevel("Game");
 
