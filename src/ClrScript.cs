@@ -153,6 +153,24 @@ public class ClrScript : MonoBehaviour
 
     }
     /// <summary>
+    /// PurchaseBtn's handler: buys the colour shown for its price (10,000, 20,000 or 30,000) when
+    /// "Coin" holds enough, then owns and saves it. With too few coins nothing changes.
+    /// </summary>
+    public void Purchase()
+    {
+        for (int n = 1; n <= 3; n++)
+        {
+            if (Mats[0] == colour[n] && PlayerPrefs.GetInt("Coin") >= n * 10000)
+            {
+                PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - n * 10000);
+                PlayerPrefs.SetInt("clr" + n, 1);
+                PlayerPrefs.SetInt("BusColour", n);
+                PurchaseBtn.SetActive(false);
+                SelectBtn.SetActive(true);
+            }
+        }
+    }
+    /// <summary>
     /// Same rules as clr, stepping backward 0 → 3 → 2 → 1 → 0.
     /// </summary>
     public void clrBack()

@@ -31,6 +31,12 @@ public class SoundScript : MonoBehaviour {
             Mats[0] = colour[1];
             TrainBody.GetComponent<Renderer>().materials = Mats;
         }
+        else if (PlayerPrefs.GetInt("BusColour") == 2)
+        {
+            Bus = longTruckBus[0];
+            Mats[0] = colour[2];
+            TrainBody.GetComponent<Renderer>().materials = Mats;
+        }
         else if (PlayerPrefs.GetInt("BusColour") == 3)
         {
             Bus = longTruckBus[0];
