@@ -150,8 +150,6 @@ public class Player : MonoBehaviour
 						admobdemo.AdCounter = 0;
 				}
 			
-				PlayerPrefs.SetInt ("LevelNumber", PlayerPrefs.GetInt ("LevelNumber") + 1);
-		
 				if (PlayerPrefs.GetInt ("LevelNumber") == 1 || PlayerPrefs.GetInt ("LevelNumber") == 2 || PlayerPrefs.GetInt ("LevelNumber") == 3 || PlayerPrefs.GetInt ("LevelNumber") == 4 || PlayerPrefs.GetInt ("LevelNumber") == 5) {
 						PlayerPrefs.SetInt ("Coin", PlayerPrefs.GetInt ("Coin") + 2000);
 		
@@ -162,6 +160,7 @@ public class Player : MonoBehaviour
 						PlayerPrefs.SetInt ("Coin", PlayerPrefs.GetInt ("Coin") + 3000);
 		
 				}				
+				PlayerPrefs.SetInt ("LevelNumber", PlayerPrefs.GetInt ("LevelNumber") + 1);
 				AdsBtn = true;
 		}
 

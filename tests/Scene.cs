@@ -38,7 +38,7 @@ public abstract class Scene : IDisposable
         Host.Start();
     }
 
-    protected static GameObject Obj(string name) => SceneManager.Objects.First(o => o.name == name);
+    protected static GameObject Obj(string name) => SceneManager.Objects.First(o => string.Equals(o.name, name, StringComparison.OrdinalIgnoreCase));
 
     protected static T Get<T>(string name) where T : Component => Obj(name).GetComponent<T>();
 
