@@ -79,13 +79,13 @@ public static class Host
             return array;
         }
         bool isObject = type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
-        string key = (isObject ? "object" : type.Name) + ":" + name.ToLowerInvariant();
+        string lower = name.ToLowerInvariant(), key = (isObject ? "object" : type.Name) + ":" + lower;
         if (!made.TryGetValue(key, out var thing))
         {
             if (isObject)
             {
                 var go = new GameObject(name);
-                go.SetActive(startActive.Contains(key.Substring(7)));
+                go.SetActive(startActive.Contains(lower));
                 thing = go;
             }
             else if (type == typeof(Texture2D)) thing = new Texture2D(1, 1) { name = name };
@@ -98,11 +98,12 @@ public static class Host
             made[key] = thing;
         }
         if (type == typeof(GameObject) || !isObject) return thing;
-        var go2 = (GameObject)thing;
-        bool had = go2.Components.Any(type.IsInstanceOfType);
-        var c = go2.GetComponent(type);
-        if (!had && c is Canvas canvas) canvas.enabled = go2.activeSelf;
-        return c;
+        var owner = (GameObject)thing;
+        bool had = owner.Components.Any(type.IsInstanceOfType);
+        var component = owner.GetComponent(type);
+        // Hidden UI: a canvas starts disabled, but for RCCCanvas.
+        if (!had && component is Canvas canvas) canvas.enabled = owner.activeSelf;
+        return component;
     }
 
     /// <summary>Carries out one typed command; false once the program has ended.</summary>
