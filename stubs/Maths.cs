@@ -21,7 +21,7 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-        internal N.Vector3 N => new N.Vector3(x, y, z);
+        internal N.Vector3 Numerics => new N.Vector3(x, y, z);
         public override string ToString() => FormattableString.Invariant($"({x:0.##}, {y:0.##}, {z:0.##})");
     }
 
@@ -46,7 +46,7 @@ namespace UnityEngine
 
         public static Vector3 operator *(Quaternion a, Vector3 v)
         {
-            var r = N.Vector3.Transform(v.N, a.q);
+            var r = N.Vector3.Transform(v.Numerics, a.q);
             return new Vector3(r.X, r.Y, r.Z);
         }
     }

@@ -65,7 +65,7 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> Behaviours() =>
             SceneManager.objects.ToList().Where(o => o.activeInHierarchy)
-                .SelectMany(o => o.components.OfType<MonoBehaviour>().ToList()).Where(b => b && b.gameObject.activeInHierarchy);
+                .SelectMany(o => o.components.OfType<MonoBehaviour>().ToList()).Where(b => b);
 
         internal static void Awaken()
         {
