@@ -43,14 +43,12 @@ namespace UnityEngine
             endOfFrame.Clear();
         }
 
-        /// <summary>Calls a method of a behaviour by name, private ones too; false when it has none.</summary>
-        public static bool Send(MonoBehaviour target, string method, params object[] args)
+        /// <summary>Calls a method of a behaviour by name, private ones too, when it has one.</summary>
+        public static void Send(MonoBehaviour target, string method, params object[] args)
         {
             var m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
-            if (m == null) return false;
-            Guard(() => m.Invoke(target, args));
-            return true;
+            if (m != null) Guard(() => m.Invoke(target, args));
         }
 
         static void Guard(Action a)
