@@ -62,6 +62,7 @@ public static class Host
         {
             new GameObject("busgate").tag = "busgate";
             new GameObject("Cubes").tag = "Cubes";
+            new GameObject("Main Camera").tag = "MainCamera";
         }
         foreach (var b in behaviours)
             foreach (var f in b.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))

@@ -15,8 +15,8 @@ public class GameSound : MonoBehaviour {
     }
 
     /// <summary>
-    /// Cycles otherClip1 → otherClip2 → no clip → otherClip1. Play is only called in Start; this
-    /// method just swaps the clip.
+    /// Cycles otherClip1 → otherClip2 → no clip → otherClip1, playing each clip it sets (setting
+    /// a clip stops the one playing).
     /// </summary>
     public void SoundBtn()
     {
@@ -27,6 +27,7 @@ public class GameSound : MonoBehaviour {
 		if (audio.clip == otherClip1)
 		{
 			audio.clip = otherClip2;
+			audio.Play ();
 
 		}
 		else if (audio.clip == otherClip2)
@@ -36,6 +37,7 @@ public class GameSound : MonoBehaviour {
 		else if (audio.clip == null)
 		{
 			audio.clip = otherClip1;
+			audio.Play ();
         }
 
 	

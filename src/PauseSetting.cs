@@ -36,7 +36,7 @@ public class PauseSetting : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 		// Escape is also the Android back button.
-		if (Input.GetKey ("escape"))
+		if (Input.GetKeyDown ("escape"))
 		{
            
             

@@ -62,7 +62,7 @@ public class PlayScreen : MonoBehaviour {
 	}
 	
 	void Update () {
-		if (Input.GetKey ("escape")) {
+		if (Input.GetKeyDown ("escape")) {
 			LoadingCanvas.enabled = false;
 			StartCanvas.enabled = false;
 			LevelCanvas.enabled = false;

@@ -109,6 +109,9 @@ public class Player : MonoBehaviour
 		void OnCollisionEnter (Collision other)
 		{
 		
+				if (live > 9) {
+						return;
+				}
 				live++;
 				print ("live  " + live);
 				Damagetxt.text = ((10 * live)).ToString () + "%";

@@ -21,6 +21,7 @@ public class ShareImage : MonoBehaviour {
         screenImage.Apply();
         promos.SetActive(false);
         byte[] imageBytes = screenImage.EncodeToPNG();
+        Destroy(screenImage);
         Directory.CreateDirectory(Application.persistentDataPath + "/ZENLALIO");
         path = Application.persistentDataPath + "/ZENLALIO/GamePromo.png";
         System.IO.File.WriteAllBytes(path, imageBytes);

@@ -39,7 +39,7 @@ public class TimerScript : MonoBehaviour {
 	{
 		if(!GreenPanel.activeInHierarchy && !AfterLoaderAttachPanel.activeInHierarchy)
 		{
-			if(FailureTime>=0)
+			if(FailureTime>0)
 			{
 				FailureTime--;
 				Invoke("DecreaseTime",1);	

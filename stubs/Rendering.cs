@@ -90,8 +90,8 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        /// <summary>The camera now rendering: none unless the host sets one.</summary>
-        public static Camera current;
+        /// <summary>The scene's camera tagged "MainCamera", if one is active.</summary>
+        public static Camera main => GameObject.FindWithTag("MainCamera")?.GetComponent<Camera>();
     }
 
     public class SplatPrototype

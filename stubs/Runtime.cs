@@ -90,7 +90,8 @@ namespace UnityEngine
         /// <summary>Holds a key down for the next frame.</summary>
         public static void Press(string key) => held.Add(key);
 
-        public static bool GetKey(string name) => held.Contains(name);
+        /// <summary>A key is held one frame here, so it goes down in that frame.</summary>
+        public static bool GetKeyDown(string name) => held.Contains(name);
     }
 
     public static class Screen
@@ -111,11 +112,18 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    /// <summary>Nothing is heard here: Play marks the source playing, and it stays so.</summary>
+    /// <summary>Nothing is heard here: Play marks the source playing, and it stays so till its clip changes.</summary>
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
+        AudioClip playing;
         public bool isPlaying;
+
+        /// <summary>Setting it stops the source, as in the engine.</summary>
+        public AudioClip clip
+        {
+            get => playing;
+            set { playing = value; isPlaying = false; }
+        }
 
         public void Play() => isPlaying = true;
     }

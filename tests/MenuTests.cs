@@ -171,9 +171,12 @@ public class MenuTests : Scene
         Assert.Equal("otherClip1", audio.clip.name);
         Type("GameSound.SoundBtn");
         Assert.Equal("otherClip2", audio.clip.name);
+        Assert.True(audio.isPlaying);
         Type("GameSound.SoundBtn");
         Assert.Null(audio.clip);
+        Assert.False(audio.isPlaying);
         Type("GameSound.SoundBtn");
         Assert.Equal("otherClip1", audio.clip.name);
+        Assert.True(audio.isPlaying);
     }
 }

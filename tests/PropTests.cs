@@ -70,10 +70,8 @@ public class PropTests : Scene
         var scroll = Get<Renderer>("ScrollBehaviour");
         Assert.Equal("(1, 0)", scroll.material.GetTextureOffset("_MainTex").ToString());
         scroll.enabled = false;
-        Camera.current = new GameObject("camera").GetComponent<Camera>();
-        Camera.current.transform.position = new Vector3(0, 50, -10);
+        Obj("Main Camera").transform.position = new Vector3(0, 50, -10);
         Type("wait 1");
-        Camera.current = null;
         Assert.Equal("(1, 0)", scroll.material.GetTextureOffset("_MainTex").ToString());
         Assert.Equal("0 0 -1", Facing("LookAtCameraBehaviour"));
     }
