@@ -115,14 +115,14 @@ namespace UnityEngine
     /// <summary>Nothing is heard here: Play marks the source playing, and it stays so till its clip changes.</summary>
     public class AudioSource : Behaviour
     {
-        AudioClip playing;
+        AudioClip assigned;
         public bool isPlaying;
 
         /// <summary>Setting it stops the source, as in the engine.</summary>
         public AudioClip clip
         {
-            get => playing;
-            set { playing = value; isPlaying = false; }
+            get => assigned;
+            set { assigned = value; isPlaying = false; }
         }
 
         public void Play() => isPlaying = true;
