@@ -56,8 +56,7 @@ public class Player : MonoBehaviour
 				LoseFlag = true;
 				WinFlag = true;
 				Damagetxt.text = "0%";
-				GameObject[] Points = GameObject.FindGameObjectsWithTag ("Cubes");
-				Checkpoints.text = (Points.Length).ToString ();
+				Checkpoints.text = GameObject.FindGameObjectsWithTag ("Cubes").Length.ToString ();
 				
 				AudioListener.pause = false;
 				Time.timeScale = 1.0f;
@@ -114,7 +113,7 @@ public class Player : MonoBehaviour
 				}
 				live++;
 				print ("live  " + live);
-				Damagetxt.text = ((10 * live)).ToString () + "%";
+				Damagetxt.text = (10 * live).ToString () + "%";
 				if (live > 9) {
 						WinLose.gameObject.SetActive (true);
 						lose.Play ();
@@ -250,78 +249,78 @@ public class Player : MonoBehaviour
 				if (PlayerPrefs.GetInt ("LevelNumber") == 1) {
 						Logger.SetActive (false);
 						LoggerInside.SetActive (true);
-						gameObject.transform.position = Logger.gameObject.transform.position;
-						gameObject.transform.rotation = Logger.gameObject.transform.rotation;
+						gameObject.transform.position = Logger.transform.position;
+						gameObject.transform.rotation = Logger.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 2) {
 						Semi.SetActive (false);
 						SemiInside.SetActive (true);
-						gameObject.transform.position = Semi.gameObject.transform.position;
-						gameObject.transform.rotation = Semi.gameObject.transform.rotation;
+						gameObject.transform.position = Semi.transform.position;
+						gameObject.transform.rotation = Semi.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 3) {
 						Tanker.SetActive (false);
 						TankerInside.SetActive (true);
-						gameObject.transform.position = Tanker.gameObject.transform.position;
-						gameObject.transform.rotation = Tanker.gameObject.transform.rotation;
+						gameObject.transform.position = Tanker.transform.position;
+						gameObject.transform.rotation = Tanker.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 4) {
 						Trailer.SetActive (false);
 						TrailerInside.SetActive (true);
-						gameObject.transform.position = Trailer.gameObject.transform.position;
-						gameObject.transform.rotation = Trailer.gameObject.transform.rotation;
+						gameObject.transform.position = Trailer.transform.position;
+						gameObject.transform.rotation = Trailer.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 5) {
 						Tanker.SetActive (false);
 						TankerInside.SetActive (true);
-						gameObject.transform.position = Tanker.gameObject.transform.position;
-						gameObject.transform.rotation = Tanker.gameObject.transform.rotation;
+						gameObject.transform.position = Tanker.transform.position;
+						gameObject.transform.rotation = Tanker.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 6) {
 						Semi.SetActive (false);
 						SemiInside.SetActive (true);
-						gameObject.transform.position = Semi.gameObject.transform.position;
-						gameObject.transform.rotation = Semi.gameObject.transform.rotation;
+						gameObject.transform.position = Semi.transform.position;
+						gameObject.transform.rotation = Semi.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 7) {
 						Logger.SetActive (false);
 						LoggerInside.SetActive (true);
-						gameObject.transform.position = Logger.gameObject.transform.position;
-						gameObject.transform.rotation = Logger.gameObject.transform.rotation;
+						gameObject.transform.position = Logger.transform.position;
+						gameObject.transform.rotation = Logger.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 8) {
 						Semi.SetActive (false);
 						SemiInside.SetActive (true);
-						gameObject.transform.position = Semi.gameObject.transform.position;
-						gameObject.transform.rotation = Semi.gameObject.transform.rotation;
+						gameObject.transform.position = Semi.transform.position;
+						gameObject.transform.rotation = Semi.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 9) {
 						Tanker.SetActive (false);
 						TankerInside.SetActive (true);
-						gameObject.transform.position = Tanker.gameObject.transform.position;
-						gameObject.transform.rotation = Tanker.gameObject.transform.rotation;
+						gameObject.transform.position = Tanker.transform.position;
+						gameObject.transform.rotation = Tanker.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 10) {
 						Trailer.SetActive (false);
 						TrailerInside.SetActive (true);
-						gameObject.transform.position = Trailer.gameObject.transform.position;
-						gameObject.transform.rotation = Trailer.gameObject.transform.rotation;
+						gameObject.transform.position = Trailer.transform.position;
+						gameObject.transform.rotation = Trailer.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 11) {
 						Tanker.SetActive (false);
 						TankerInside.SetActive (true);
-						gameObject.transform.position = Tanker.gameObject.transform.position;
-						gameObject.transform.rotation = Tanker.gameObject.transform.rotation;
+						gameObject.transform.position = Tanker.transform.position;
+						gameObject.transform.rotation = Tanker.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 12) {
 						Semi.SetActive (false);
 						SemiInside.SetActive (true);
-						gameObject.transform.position = Semi.gameObject.transform.position;
-						gameObject.transform.rotation = Semi.gameObject.transform.rotation;
+						gameObject.transform.position = Semi.transform.position;
+						gameObject.transform.rotation = Semi.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 13) {
 						Logger.SetActive (false);
 						LoggerInside.SetActive (true);
-						gameObject.transform.position = Logger.gameObject.transform.position;
-						gameObject.transform.rotation = Logger.gameObject.transform.rotation;
+						gameObject.transform.position = Logger.transform.position;
+						gameObject.transform.rotation = Logger.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 14) {
 						Semi.SetActive (false);
 						SemiInside.SetActive (true);
-						gameObject.transform.position = Semi.gameObject.transform.position;
-						gameObject.transform.rotation = Semi.gameObject.transform.rotation;
+						gameObject.transform.position = Semi.transform.position;
+						gameObject.transform.rotation = Semi.transform.rotation;
 				} else if (PlayerPrefs.GetInt ("LevelNumber") == 15) {
 						Tanker.SetActive (false);
 						TankerInside.SetActive (true);
-						gameObject.transform.position = Tanker.gameObject.transform.position;
-						gameObject.transform.rotation = Tanker.gameObject.transform.rotation;
+						gameObject.transform.position = Tanker.transform.position;
+						gameObject.transform.rotation = Tanker.transform.rotation;
 				}
 		}
 
@@ -330,7 +329,7 @@ public class Player : MonoBehaviour
 				if (!GreenPnAudio.isPlaying) {
 						GreenPnAudio.Play ();
 				}
-				greenPanel.gameObject.SetActive (true);
+				greenPanel.SetActive (true);
 	
 				if (PlayerPrefs.GetInt ("LevelNumber") == 1) {
 						GreenPanel.text = "Attach Logger on BackSide,\n Take to Station 2 and \n Get 2000 coins";

@@ -24,7 +24,7 @@ public class ShareImage : MonoBehaviour {
         Destroy(screenImage);
         Directory.CreateDirectory(Application.persistentDataPath + "/ZENLALIO");
         path = Application.persistentDataPath + "/ZENLALIO/GamePromo.png";
-        System.IO.File.WriteAllBytes(path, imageBytes);
+        File.WriteAllBytes(path, imageBytes);
         StartCoroutine(shareScreenshot(path));
     }
     private IEnumerator shareScreenshot(string destination)

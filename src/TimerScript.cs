@@ -14,8 +14,8 @@ public class TimerScript : MonoBehaviour {
 	void Start () {
 
 			
-		int ba = PlayerPrefs.GetInt ("LevelNumber");
-		FailureTime = TimeForLevels [ba-1];
+		int levelNumber = PlayerPrefs.GetInt ("LevelNumber");
+		FailureTime = TimeForLevels [levelNumber-1];
 		Invoke ("DecreaseTime", 1);
 	}
 	
@@ -32,7 +32,7 @@ public class TimerScript : MonoBehaviour {
 		int minutes = Mathf.FloorToInt(FailureTime/60);
 		int seconds = Mathf.FloorToInt(FailureTime%60);
 		
-		this.TimeText.GetComponent<Text>().text = minutes.ToString("00") + ":" + seconds.ToString("00");
+		TimeText.text = minutes.ToString("00") + ":" + seconds.ToString("00");
 		
 	}
 	public void DecreaseTime()

@@ -14,8 +14,8 @@ public class TruckSelection : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        rightbtn.GetComponent<UnityEngine.UI.Button>().interactable = false;
-        leftbtn.GetComponent<UnityEngine.UI.Button>().interactable = true;
+        rightbtn.interactable = false;
+        leftbtn.interactable = true;
         Jeep.SetActive(true);
         AdPan.SetActive(false);
         SelectBtn.SetActive(true);
@@ -55,8 +55,8 @@ public class TruckSelection : MonoBehaviour
         }
         if (Jeep.activeInHierarchy)
         {
-            leftbtn.GetComponent<UnityEngine.UI.Button>().interactable = true;
-            rightbtn.GetComponent<UnityEngine.UI.Button>().interactable = true;
+            leftbtn.interactable = true;
+            rightbtn.interactable = true;
             if (PlayerPrefs.GetInt("SUV") == 0)
             {
                 AdPan.SetActive(true);
@@ -75,8 +75,8 @@ public class TruckSelection : MonoBehaviour
 
         else if (SUV.activeInHierarchy)
         {
-            leftbtn.GetComponent<UnityEngine.UI.Button>().interactable = true;
-            rightbtn.GetComponent<UnityEngine.UI.Button>().interactable = true;
+            leftbtn.interactable = true;
+            rightbtn.interactable = true;
             if (PlayerPrefs.GetInt("Prado") == 0)
             {
                 AdPan.SetActive(true);
@@ -94,8 +94,8 @@ public class TruckSelection : MonoBehaviour
         }
         else if (Prado.activeInHierarchy)
         {
-            leftbtn.GetComponent<UnityEngine.UI.Button>().interactable = false;
-            rightbtn.GetComponent<UnityEngine.UI.Button>().interactable = true;
+            leftbtn.interactable = false;
+            rightbtn.interactable = true;
             if (PlayerPrefs.GetInt("RangeRover") == 0)
             {
                 AdPan.SetActive(true);
@@ -121,8 +121,8 @@ public class TruckSelection : MonoBehaviour
         }
         if (SUV.activeInHierarchy)
         {
-            rightbtn.GetComponent<UnityEngine.UI.Button>().interactable = false;
-            leftbtn.GetComponent<UnityEngine.UI.Button>().interactable = true;
+            rightbtn.interactable = false;
+            leftbtn.interactable = true;
             AdPan.SetActive(false);
             SelectBtn.SetActive(true);
             Jeep.SetActive(true);
@@ -133,8 +133,8 @@ public class TruckSelection : MonoBehaviour
 
         else if (Prado.activeInHierarchy)
         {
-            rightbtn.GetComponent<UnityEngine.UI.Button>().interactable = true;
-            leftbtn.GetComponent<UnityEngine.UI.Button>().interactable = true;
+            rightbtn.interactable = true;
+            leftbtn.interactable = true;
             if (PlayerPrefs.GetInt("SUV") == 0)
             {
                 AdPan.SetActive(true);
@@ -152,8 +152,8 @@ public class TruckSelection : MonoBehaviour
         }
         else if (RangeRover.activeInHierarchy)
         {
-            rightbtn.GetComponent<UnityEngine.UI.Button>().interactable = true;
-            leftbtn.GetComponent<UnityEngine.UI.Button>().interactable = true;
+            rightbtn.interactable = true;
+            leftbtn.interactable = true;
             if (PlayerPrefs.GetInt("Prado") == 0)
             {
                 AdPan.SetActive(true);

@@ -25,7 +25,7 @@ public class manage : MonoBehaviour {
             car.transform.position = new Vector3(-1600, 1, 320);
             car.transform.rotation = Quaternion.Euler(0, 90, 0);
             RenderSettings.skybox = forest;
-            CityA.gameObject.SetActive(true);
+            CityA.SetActive(true);
         }
         else if (PlayerPrefs.GetInt("env") == 2)
         {
@@ -34,7 +34,7 @@ public class manage : MonoBehaviour {
 
             RenderSettings.skybox = Snow;
             car.transform.rotation = Quaternion.Euler(0, 90, 0);
-            DesertA.gameObject.SetActive(true);
+            DesertA.SetActive(true);
             Snowing.SetActive(true);
         }
         else if (PlayerPrefs.GetInt("env") == 3)
@@ -43,7 +43,7 @@ public class manage : MonoBehaviour {
             car.transform.position = new Vector3(330, 23, 110);
             car.transform.rotation = Quaternion.Euler(0, 0, 0);
             RenderSettings.skybox = desert;
-            ForestA.gameObject.SetActive(true);
+            ForestA.SetActive(true);
         }
 
 
